@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine, not Unity itself: the UI components that the scripts use.
+namespace UnityEngine.UI {
+
+	public class Text : Component {
+		public string text;
+	}
+
+	public class Button : Component {
+		public bool interactable = true;
+	}
+
+	public class Image : Component {
+		public Sprite sprite;
+	}
+}
+
+namespace UnityEngine.SceneManagement {
+
+	// Nothing of it is called: it is here so that `using UnityEngine.SceneManagement;` compiles.
+	public static class SceneManager {
+	}
+}
