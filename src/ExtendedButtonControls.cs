@@ -254,6 +254,8 @@ public class ExtendedButtonControls : MonoBehaviour
     {       
         // Redirect user to the Google Play Store App page
         Application.OpenURL("https://play.google.com/store/apps/details?id=" + BundleId);
+        // Awake reads this to hide the title's vote button from a player who voted.
+        PlayerPrefs.SetInt("voteClick", 1);
 
         // Close loading panel if open
         if (PnlLoading.activeInHierarchy) PnlLoading.SetActive(false);		
