@@ -50,7 +50,7 @@ public class TankAttbValuePublish : MonoBehaviour {
 		this.TankDamage = PlayerPrefs.GetInt ("Tank" + this.currentTankCount + "Damage", 200);
 		this.TankSpeed = PlayerPrefs.GetInt ("Tank" + this.currentTankCount + "Speed", 200);
 		this.TankName = PlayerPrefs.GetString ("Tank" + this.currentTankCount + "Name", "Tank1");
-		this.TankCoin = PlayerPrefs.GetInt ("Tank" + this.currentTankCount + "Coin", 0);
+		this.TankCoin = PlayerPrefs.GetInt ("Tank" + this.currentTankCount + "Coin", 75000);
 
 	}
 
