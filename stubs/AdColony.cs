@@ -1,5 +1,5 @@
 // Stand-in for the AdColony ad SDK, not the SDK: no ad network is reached. A zone has a video once
-// Configure named it; the SDK reports that on the next frame, and ShowVideoAd prints what it plays.
+// Configure named it, until ShowVideoAd plays it (printed); the SDK reports it on the next frame.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
