@@ -64,11 +64,8 @@ namespace UnityEngine {
 		// The first camera whose object is active.
 		public static Camera main {
 			get {
-				foreach (GameObject g in Engine.objects) {
-					if (g.activeInHierarchy && g.GetComponent<Camera>())
-						return g.GetComponent<Camera>();
-				}
-				return null;
+				Object[] cameras = FindObjectsOfType(typeof(Camera));
+				return cameras.Length > 0 ? (Camera)cameras [0] : null;
 			}
 		}
 	}
