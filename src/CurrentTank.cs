@@ -148,7 +148,7 @@ public class CurrentTank : MonoBehaviour {
 		// Defaults: 1000 gold, price 75000.
 		if (!locked [currentTankCount] && PlayerPrefs.GetInt ("goldCount", 1000) > PlayerPrefs.GetInt ("Tank" + currentTankCount + "Coin", 75000)) {
 
-			PlayerPrefs.SetInt ("goldCount", PlayerPrefs.GetInt ("goldCount") - PlayerPrefs.GetInt ("Tank" + currentTankCount + "Coin", 75000));
+			PlayerPrefs.SetInt ("goldCount", PlayerPrefs.GetInt ("goldCount", 1000) - PlayerPrefs.GetInt ("Tank" + currentTankCount + "Coin", 75000));
 			
 			locked[currentTankCount]=true;
 			PlayerPrefsX.SetBoolArray ("tankLocekd", locked);
