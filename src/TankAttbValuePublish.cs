@@ -32,12 +32,12 @@ public class TankAttbValuePublish : MonoBehaviour {
 
 	// Update is called once per frame
 	private void Update () {
-		int num = PlayerPrefs.GetInt ("goldCount", 1000);
-		if ((bool)(UnityEngine.Object)this.goldText) {
-			this.goldText.text = num + string.Empty;
+		int gold = PlayerPrefs.GetInt ("goldCount", 1000);
+		if (this.goldText) {
+			this.goldText.text = gold + string.Empty;
 		}
-		if ((bool)(UnityEngine.Object)this.goldText2) {
-			this.goldText2.text = num + string.Empty;
+		if (this.goldText2) {
+			this.goldText2.text = gold + string.Empty;
 		}
 	}
 
@@ -55,10 +55,10 @@ public class TankAttbValuePublish : MonoBehaviour {
 	}
 
 	public void ServiceButton() {
-		int num = TankValuePublish ();
+		int repairCost = TankValuePublish ();
 		// Strict comparison, so a repair costing exactly the whole balance is refused.
-		if (num < PlayerPrefs.GetInt ("goldCount", 1000)) {
-			PlayerPrefs.SetInt ("goldCount", PlayerPrefs.GetInt ("goldCount", 1000) - num);
+		if (repairCost < PlayerPrefs.GetInt ("goldCount", 1000)) {
+			PlayerPrefs.SetInt ("goldCount", PlayerPrefs.GetInt ("goldCount", 1000) - repairCost);
 			this.currentTankCount = PlayerPrefs.GetInt ("CurrentTank", 0);
 			PlayerPrefs.SetFloat ("TankArmor" + this.currentTankCount + "Ratio", 0f);
 			PlayerPrefs.SetFloat ("TankHealth" + this.currentTankCount + "Ratio", 0f);
@@ -70,40 +70,37 @@ public class TankAttbValuePublish : MonoBehaviour {
 	}
 
 	public int TankValuePublish() {
-		int result = 0;
 		this.populateTankRatio ();
-		result = 0;
 		// Repair cost grows with tank index and damage ratios, e.g. tank 1 at ratios 0.5/0.5 costs
 		// 750 + 300 = 1050.
-		result = Mathf.FloorToInt ((float)(2 + this.currentTankCount) * 500f * this.HealthRatio);
-		result += Mathf.FloorToInt ((float)(2 + this.currentTankCount) * 200f * this.ArmorRatio);
+		int result = Mathf.FloorToInt ((2 + this.currentTankCount) * 500f * this.HealthRatio);
+		result += Mathf.FloorToInt ((2 + this.currentTankCount) * 200f * this.ArmorRatio);
 		return result;
 	}
 
 	private void butonAcKapa(bool acKapa) {
 		// Scans every GameObject in the scene each call to toggle the attribute plus/minus
 		// buttons.
-		GameObject[] array = UnityEngine.Object.FindObjectsOfType (typeof(GameObject)) as GameObject[];
-		GameObject[] array2 = array;
-		for (int i = 0; i < array2.Length; i++) {
-			GameObject gameObject = array2 [i];
-			if (gameObject.name == "Button_azalt" || gameObject.name == "Button_artir") {
-				gameObject.GetComponent<Button> ().interactable = acKapa;
+		GameObject[] sceneObjects = UnityEngine.Object.FindObjectsOfType (typeof(GameObject)) as GameObject[];
+		for (int i = 0; i < sceneObjects.Length; i++) {
+			GameObject sceneObject = sceneObjects [i];
+			if (sceneObject.name == "Button_azalt" || sceneObject.name == "Button_artir") {
+				sceneObject.GetComponent<Button> ().interactable = acKapa;
 			}
 		}
 	}
 
 	public void populateTankAttb() {
-		int num = TankValuePublish ();
-		bool[] array = PlayerPrefsX.GetBoolArray ("tankLocekd", false, 8);
+		int repairCost = TankValuePublish ();
+		bool[] owned = PlayerPrefsX.GetBoolArray ("tankLocekd", false, 8);
 		// The first two tanks are always treated as unlocked; this is not saved back.
-		if (!array[0] || !array[1]) {
-			array[0] = true;
-			array[1] = true;
+		if (!owned[0] || !owned[1]) {
+			owned[0] = true;
+			owned[1] = true;
 		}
 		// Throws if the current tank index is 8 or more, the array's default length.
-		if (array [currentTankCount]) {
-			this._textArray [5].text = ": " + num;
+		if (owned [currentTankCount]) {
+			this._textArray [5].text = ": " + repairCost;
 			this.coinText.text = "repair";
 			butonAcKapa (true);
 		} else {
@@ -111,27 +108,27 @@ public class TankAttbValuePublish : MonoBehaviour {
 			this.coinText.text = "coin";
 			this._textArray [5].text = ": " + this.TankCoin;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray ("Tank" + this.currentTankCount + "AttbValue", 0, 4);
+		int[] attbValues = PlayerPrefsX.GetIntArray ("Tank" + this.currentTankCount + "AttbValue", 0, 4);
 
 		this._textArray [0].text = this.TankName;
 
-		int num2 = this.TankArmor / 2;
+		int stat = this.TankArmor / 2;
 		// Ratio 0 adds half again, e.g. 200 armor shows 100 + 100 = 200; ratio 1 shows 100.
-		num2 += Mathf.FloorToInt ((float)num2 * (1f - this.ArmorRatio));
-		this._textArray [1].text = ": " + (num2 + intArray [0] * 20);
+		stat += Mathf.FloorToInt (stat * (1f - this.ArmorRatio));
+		this._textArray [1].text = ": " + (stat + attbValues [0] * 20);
 
-		num2 = this.TankHealth / 2;
-		num2 += Mathf.FloorToInt ((float)num2 * (1f - this.HealthRatio));
-		this._textArray [2].text = ": " + (num2 + intArray [1] * 20);
+		stat = this.TankHealth / 2;
+		stat += Mathf.FloorToInt (stat * (1f - this.HealthRatio));
+		this._textArray [2].text = ": " + (stat + attbValues [1] * 20);
 
-		num2 = this.TankDamage / 2;
+		stat = this.TankDamage / 2;
 		// Damage and speed scale with the armor ratio, not a ratio of their own.
-		num2 += Mathf.FloorToInt ((float)num2 * (1f - this.ArmorRatio));
-		this._textArray [3].text = ": " + (num2 + intArray [2] * 10);
+		stat += Mathf.FloorToInt (stat * (1f - this.ArmorRatio));
+		this._textArray [3].text = ": " + (stat + attbValues [2] * 10);
 
-		num2 = this.TankSpeed / 2;
-		num2 += Mathf.FloorToInt ((float)num2 * (1f - this.ArmorRatio));
+		stat = this.TankSpeed / 2;
+		stat += Mathf.FloorToInt (stat * (1f - this.ArmorRatio));
 		// Each point adds 20 to armor and health, 10 to damage and 3 to speed.
-		this._textArray [4].text = ": " + (num2 + intArray [3] * 3) + " km/h";
+		this._textArray [4].text = ": " + (stat + attbValues [3] * 3) + " km/h";
 	}
 }
