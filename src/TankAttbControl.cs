@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -21,9 +20,9 @@ public class TankAttbControl : MonoBehaviour {
 		this.tankAttbImage = new GameObject[4, 5];
 		for (int i = 0; i < this.tankAttbImage.GetLength(0); i++) {
 			for (int j = 1; j <= this.tankAttbImage.GetLength(1); j++) {
-				GameObject gameObject = GameObject.Find(this.tankImageObject [i].name + "/bar/bar_" + j);
-				if (gameObject) {
-					this.tankAttbImage [i, j - 1] = gameObject;
+				GameObject bar = GameObject.Find(this.tankImageObject [i].name + "/bar/bar_" + j);
+				if (bar) {
+					this.tankAttbImage [i, j - 1] = bar;
 					this.tankAttbImage [i, j - 1].SetActive (false);
 				}
 			}
@@ -45,41 +44,39 @@ public class TankAttbControl : MonoBehaviour {
 			// Spending is refused once used points reach the granted count, so both counters must
 			// be refreshed just before this check.
 			if (this.currentTankAttbCount - this.currentTankUsedAttbCount > 0) {
-				int[] intArray = PlayerPrefsX.GetIntArray ("Tank" + this.currentTankCount + "AttbValue", 0, 4);
+				int[] attbValues = PlayerPrefsX.GetIntArray ("Tank" + this.currentTankCount + "AttbValue", 0, 4);
 				// Allows a value of 4 to become 5, the last bar; higher values are never written
 				// here.
-				if (intArray[attbCount] <= 4) {
-					intArray [attbCount] = intArray [attbCount] + 1;
-					PlayerPrefsX.SetIntArray ("Tank" + this.currentTankCount + "AttbValue", intArray);
+				if (attbValues[attbCount] <= 4) {
+					attbValues [attbCount] = attbValues [attbCount] + 1;
+					PlayerPrefsX.SetIntArray ("Tank" + this.currentTankCount + "AttbValue", attbValues);
 				}
 			}
 
 			// Re-read after saving so bars and the counter reflect the stored array.
 			this.populateCurrentTankAttbArray (this.currentTankCount);
-			TankAttbValuePublish component = base.GetComponent<TankAttbValuePublish> ();
-			component.populateTankAttb ();
+			base.GetComponent<TankAttbValuePublish> ().populateTankAttb ();
 		}
 	}
 
 	public void currentTankAttbReduce(int attbCount) {
 		if (attbCount <= 3) {
 			this.populateCurrentTankAttbArray (this.currentTankCount);
-			int[] intArray = PlayerPrefsX.GetIntArray ("Tank" + this.currentTankCount + "AttbValue", 0, 4);
+			int[] attbValues = PlayerPrefsX.GetIntArray ("Tank" + this.currentTankCount + "AttbValue", 0, 4);
 			// Values never go below zero.
-			if (intArray[attbCount] > 0) {
-				intArray [attbCount] = intArray [attbCount] - 1;
-				PlayerPrefsX.SetIntArray ("Tank" + this.currentTankCount + "AttbValue", intArray);
+			if (attbValues[attbCount] > 0) {
+				attbValues [attbCount] = attbValues [attbCount] - 1;
+				PlayerPrefsX.SetIntArray ("Tank" + this.currentTankCount + "AttbValue", attbValues);
 			}
 
 			this.populateCurrentTankAttbArray (this.currentTankCount);
-			TankAttbValuePublish component = base.GetComponent<TankAttbValuePublish> ();
-			component.populateTankAttb ();
+			base.GetComponent<TankAttbValuePublish> ().populateTankAttb ();
 		}
 	}
 
 	public void currentTankPopulateAttbList(int currentTank) {
 		if (PlayerPrefs.HasKey ("Tank" + currentTank + "AttbValue")) {
-			int[] intArray = PlayerPrefsX.GetIntArray ("Tank" + currentTank + "AttbValue");
+			int[] attbValues = PlayerPrefsX.GetIntArray ("Tank" + currentTank + "AttbValue");
 		} else {
 			this.P ("tank bulunamıyor.");
 		}
@@ -98,35 +95,35 @@ public class TankAttbControl : MonoBehaviour {
 			PlayerPrefs.SetInt ("Tank" + this.currentTankCount + "AttbCount", 4);
 			this.currentTankAttbCount = 4;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray ("Tank" + this.currentTankCount + "AttbValue", 0, 4);
-		if (intArray.Length == 4) {
+		int[] attbValues = PlayerPrefsX.GetIntArray ("Tank" + this.currentTankCount + "AttbValue", 0, 4);
+		if (attbValues.Length == 4) {
 			// Only checks the first slot; a null bar in any other slot throws when it is
 			// deactivated below.
-			if ((bool)(UnityEngine.Object)this.tankAttbImage [0, 0]) {
-				for (int i = 0; i < intArray.Length; i++) {
+			if (this.tankAttbImage [0, 0]) {
+				for (int i = 0; i < attbValues.Length; i++) {
 					for (int j = 1; j <= 5; j++) {
 						this.tankAttbImage [i, j - 1].SetActive (false);
 					}
 
 					// Out-of-range values light no bars but still count toward used points.
-					if (intArray [i] < 6 && intArray [i] > 0) {
-						for (int k = 1; k <= intArray [i]; k++) {
+					if (attbValues [i] < 6 && attbValues [i] > 0) {
+						for (int k = 1; k <= attbValues [i]; k++) {
 							this.tankAttbImage [i, k - 1].SetActive (true);
 						}
 					}
 
-					this.currentTankUsedAttbCount += intArray [i];
+					this.currentTankUsedAttbCount += attbValues [i];
 				}
 			}
 		} else {
 			// A stored array of any other length is replaced by four zeros, which resets that
 			// tank's spent points.
-			intArray = new int[4];
-			for (int l = 0; l < intArray.Length; l++) {
-				intArray [l] = 0;
+			attbValues = new int[4];
+			for (int l = 0; l < attbValues.Length; l++) {
+				attbValues [l] = 0;
 			}
 
-			PlayerPrefsX.SetIntArray ("Tank" + this.currentTankCount + "AttbValue", intArray);
+			PlayerPrefsX.SetIntArray ("Tank" + this.currentTankCount + "AttbValue", attbValues);
 			this.P (currentTank + " id li tankın attb listi yanlış atanmış.. herşeyi sıfırlandı.");
 		}
 	}

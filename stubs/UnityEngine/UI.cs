@@ -13,10 +13,3 @@ namespace UnityEngine.UI {
 		public Sprite sprite;
 	}
 }
-
-namespace UnityEngine.SceneManagement {
-
-	// Nothing of it is called: it is here so that `using UnityEngine.SceneManagement;` compiles.
-	public static class SceneManager {
-	}
-}
