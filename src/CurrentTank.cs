@@ -10,22 +10,22 @@ public class CurrentTank : MonoBehaviour {
 	public GameObject[] holdObj;
 	GameObject BackTankObj;
 	/// <summary>
-	/// Here "locked" true means owned; tanks 0 and 1 are always forced owned.
+	/// True for each owned tank; tanks 0 and 1 are always forced owned.
 	/// </summary>
-	bool[] locked = new bool[]{false,false,false,false,false,false,false,false};
+	bool[] owned = new bool[]{false,false,false,false,false,false,false,false};
 	public GameObject buyButton,repairButton;
 
 	public float version=1.0f;
 
 	void Awake() {
 
-		locked = PlayerPrefsX.GetBoolArray ("tankLocekd", false, 8);
+		owned = PlayerPrefsX.GetBoolArray ("tankLocekd", false, 8);
 
 		// Awake adds the two free tanks if either is missing; later reloads only add them when
 		// both are missing.
-		if (!locked [0] || !locked [1]) {
-			locked[0]=true;
-			locked[1]=true;
+		if (!owned [0] || !owned [1]) {
+			owned[0]=true;
+			owned[1]=true;
 		}
 	}
 	// Use this for initialization
@@ -54,7 +54,7 @@ public class CurrentTank : MonoBehaviour {
 				selectTankAnimObj[i].SetActive(true);
 
 				// An owned tank shows repair, an unowned one shows buy.
-				if (locked[currentTankCount]) {
+				if (owned[currentTankCount]) {
 					buyButton.SetActive(false);
 					repairButton.SetActive (true);
 				}
@@ -71,8 +71,8 @@ public class CurrentTank : MonoBehaviour {
 		for (int q=0; q<holdObj.Length; q++) {
 		
 			// holdObj[q] is shown over tanks not owned; holdObj must not be longer than the
-			// 8-entry locked array.
-			if (locked[q])
+			// 8-entry owned array.
+			if (owned[q])
 				holdObj[q].SetActive(false);
 			else
 				holdObj[q].SetActive(true);
@@ -84,18 +84,18 @@ public class CurrentTank : MonoBehaviour {
 	public void tankSelected(int count){
 		
 
-		locked = PlayerPrefsX.GetBoolArray ("tankLocekd", false, 8);
+		owned = PlayerPrefsX.GetBoolArray ("tankLocekd", false, 8);
 		
-		if (!locked [0] && !locked [1]) {
-			locked[0]=true;
-			locked[1]=true;
+		if (!owned [0] && !owned [1]) {
+			owned[0]=true;
+			owned[1]=true;
 		}
 
 		currentTankCount = count;
 
 		// Only an owned tank is remembered as the selection; unowned ones are shown for preview
 		// only.
-		if (locked [currentTankCount]) {
+		if (owned [currentTankCount]) {
 			
 			PlayerPrefs.SetInt ("SelectedTankCount", currentTankCount);
 			print ("select tank: " + currentTankCount);
@@ -113,11 +113,11 @@ public class CurrentTank : MonoBehaviour {
 	public void tankAnaMenu(int count){
 		
 		
-		locked = PlayerPrefsX.GetBoolArray ("tankLocekd", false, 8);
+		owned = PlayerPrefsX.GetBoolArray ("tankLocekd", false, 8);
 		
-		if (!locked [0] && !locked [1]) {
-			locked[0]=true;
-			locked[1]=true;
+		if (!owned [0] && !owned [1]) {
+			owned[0]=true;
+			owned[1]=true;
 		}
 
 		currentTankCount = count;
@@ -146,14 +146,14 @@ public class CurrentTank : MonoBehaviour {
 	public void buyTank(){
 		// Gold must be strictly greater than the price, so gold equal to the price cannot buy.
 		// Defaults: 1000 gold, price 75000.
-		if (!locked [currentTankCount] && PlayerPrefs.GetInt ("goldCount", 1000) > PlayerPrefs.GetInt ("Tank" + currentTankCount + "Coin", 75000)) {
+		if (!owned [currentTankCount] && PlayerPrefs.GetInt ("goldCount", 1000) > PlayerPrefs.GetInt ("Tank" + currentTankCount + "Coin", 75000)) {
 
 			PlayerPrefs.SetInt ("goldCount", PlayerPrefs.GetInt ("goldCount", 1000) - PlayerPrefs.GetInt ("Tank" + currentTankCount + "Coin", 75000));
 			
-			locked[currentTankCount]=true;
-			PlayerPrefsX.SetBoolArray ("tankLocekd", locked);
+			owned[currentTankCount]=true;
+			PlayerPrefsX.SetBoolArray ("tankLocekd", owned);
 			
-			if (locked [currentTankCount]) {
+			if (owned [currentTankCount]) {
 				
 				PlayerPrefs.SetInt ("SelectedTankCount", currentTankCount);
 				print ("select tank: " + currentTankCount);
